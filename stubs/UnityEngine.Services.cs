@@ -59,7 +59,9 @@ namespace UnityEngine
 		{
 			get {
 				if (prefs == null)
-					prefs = File.Exists(Path) ? File.ReadAllLines(Path).Where(l => l.Contains('=')).ToDictionary(l => l.Substring(0, l.IndexOf('=')), l => l.Substring(l.IndexOf('=') + 1)) : new Dictionary<string, string>();
+					prefs = File.Exists(Path)
+						? File.ReadAllLines(Path).Select(l => l.Split('=', 2)).Where(p => p.Length == 2).ToDictionary(p => p[0], p => p[1])
+						: new Dictionary<string, string>();
 				return prefs;
 			}
 		}

@@ -110,6 +110,8 @@ public static class Scenes
 		GameObject back = Button("ButtonBack", null, ButtonType.Back);
 
 		HomeHighscoreLoader highScores = Make<HomeHighscoreLoader>("UIHighScores", null);
+		// Saved hidden, so its loader's Start waits for the panel's first opening.
+		highScores.gameObject.SetActive(false);
 		highScores.grid = Make<UIGrid>("Grid", highScores.transform);
 		ItemHighScore row = Make<ItemHighScore>("ItemHighScore", prefabs);
 		row.LabelName = Label("LabelName", row.transform, "");

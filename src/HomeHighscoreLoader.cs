@@ -14,7 +14,11 @@ public class HomeHighscoreLoader : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-        items = new List<GameObject>();
+        // loadHighScores may already have filled the list, when it ran before this Start.
+        if(items == null)
+        {
+            items = new List<GameObject>();
+        }
 	}
 	
 	// Update is called once per frame

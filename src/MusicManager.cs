@@ -50,6 +50,8 @@ public class MusicManager : MonoBehaviour
     {
         if(this.GetComponent<AudioSource>() != null && this.GetComponent<AudioSource>().clip != null){
             quitFadeout = false;
+            // One fade at a time: a second would miss the flag that the first clears.
+            StopAllCoroutines();
             StartCoroutine(FadeOutHomeMusicCoroutine());
         }
     }
@@ -65,10 +67,10 @@ public class MusicManager : MonoBehaviour
 			{
 				GetComponent<AudioSource>().volume = Mathf.Lerp(GetComponent<AudioSource>().volume, 0f, 0.015f);
 				yield return 0;
-                // Playing again during a fade ends the fade and resets the volume to 1.
+                // Playing again during a fade ends the fade and restores the starting volume.
                 if (quitFadeout){
                     quitFadeout = false;
-                    this.GetComponent<AudioSource>().volume = 1;
+                    this.GetComponent<AudioSource>().volume = volumeOrigin;
                     yield break;
                 }
 			}

@@ -165,6 +165,11 @@ public class TextManager : MonoBehaviour
 				key = null;
 			}
 		}
+		// The last pair has no line after it when the file ends on its msgstr.
+		if (key != null && value != null)
+		{
+			textTable.Add(key,value);
+		}
 
 		reader.Close();
 		

@@ -128,6 +128,12 @@ public class JobTests : World
 		Assert.Matches(@"PluginScript\.share\(Je joue à Bowling, un jeu de bowling\. Essaie-le : http\S+, Bowling, Bowling, http", Output());
 		Run("click ButtonPlay", "click ButtonPlayer1");
 		Assert.Equal("Joueur 1", Get<UIInput>("InputPlayer1").defaultText);
+
+		string file = Path.Combine(AppContext.BaseDirectory, "Resources", "Languages", "string-last.txt");
+		File.WriteAllText(file, "msgid \"Play\"\nmsgstr \"Jouer\"");
+		TextManager.LoadLanguage("string-last");
+		File.Delete(file);
+		Assert.Equal("Jouer", TextManager.GetText("Play"));
 	}
 
 	[Fact]

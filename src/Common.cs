@@ -202,8 +202,8 @@ public class Common {
 	/// </summary>
 	public static void scaleGuiTexture(GUITexture guiTexture){
 		
-		float hRatio = (float)Screen.width / 320.0f;
-		float vRatio = (float)Screen.height / 480.0f;
+		float hRatio = Screen.width / 320.0f;
+		float vRatio = Screen.height / 480.0f;
 		
 		Rect pixelInset = guiTexture.pixelInset;
 		pixelInset.width = (int) (pixelInset.width * hRatio);
@@ -214,8 +214,6 @@ public class Common {
 	}
 	
 	public static void scaleGuiText(GUIText guiText, Font smallFont, Font bigFont) {
-
-		float scale;
 	}
 
 	public static void GUIPositionScale(GUITexture guiTexture) {
@@ -223,7 +221,7 @@ public class Common {
 		// ratio relative to 2:3.
 		if (guiTexture.transform.position.y != 1f) {
 			float iV = 0.6666667f; // inverse de 1.5
-			float ratio = (float)Screen.width / (float)Screen.height;
+			float ratio = (float)Screen.width / Screen.height;
 			// On a 3:4 screen ratio is 0.75 and r is 1.125, so y 0.9 becomes 0.8.
 			float r = ratio / iV;
 			

@@ -181,8 +181,7 @@ public class HomeButton : MonoBehaviour
                 PluginScript.Instance.showLeaderboardAchievements();
                 break;
             case enumButtonType.HomeShare:
-                string template = "Share";
-                string share = TextManager.GetText(template);
+                string share = TextManager.GetText("Share");
                 share = share.Replace("%1s", TextManager.GetText("app_name"));
                 share = share.Replace("%2s", googlStr);
                 PluginScript.Instance.share(share, TextManager.GetText("app_name"), TextManager.GetText("app_name"), miniSite);

@@ -141,7 +141,6 @@ public class PanelInputPlayers : MonoBehaviour
 	public bool isAllPlayerNamesSet(){
 
 		bool check = true;
-		string[] str = new string[MaxPlayer];
 		for (int i=0; i<MaxPlayer; i++) {
 			if (inputs [i].text.Trim () == "") {
 				check=false;

@@ -6,11 +6,9 @@ public class SpriteResize : MonoBehaviour
 	// Use this for initialization
 	void Start ()
 	{
-		float ratio = 0.6f;
-
 		// Shrinks and pulls inward by the aspect ratio on screens under 480 px wide; at 320x480, r
 		// is about 0.67.
-		float r = (float)Screen.width / (float)Screen.height;// le ratio reel du screen
+		float r = (float)Screen.width / Screen.height;// le ratio reel du screen
 
 		if (Screen.width<480){
 			transform.localScale = new Vector3 (transform.localScale.x * r, transform.localScale.y * r, transform.localScale.z);
